@@ -1,0 +1,53 @@
+using System.Windows.Forms;
+
+namespace Belnelia.SupplyChain.PIMS.PimsInput.WinFormWidgets
+{
+	/// <summary>
+	/// This version of datagrid allows the caller to supply their own callback when the 
+	/// default delete confirmation prompt is shown.
+	/// </summary>
+	public class DataGridWithCallback : System.Windows.Forms.DataGrid
+	{
+        /// <summary>
+        /// Event fired when attempting to delete a row in the grid by means of the Delete key.
+        /// Set this event to a callback that returns a boolean indicating whether the delete 
+        /// should be allowed.
+        /// </summary>
+        public event ConfirmDeleteCallback ConfirmDeleteRow;
+
+		/// <summary>
+		/// Constructor for DataGrid that supports a callback.
+		/// </summary>
+		public DataGridWithCallback() : base()
+		{
+			ConfirmDeleteRow = null;
+		}
+
+		// Overrides base class.
+		public override bool PreProcessMessage(ref System.Windows.Forms.Message msg)
+		{
+			// Every pre-processed message passes through here. The DataSource cast below throws
+			// unless the source is a System.Data.DataView, but short-circuiting means it is only
+			// reached for a Delete key-down.
+			Keys keyData =(Keys)((int) msg.WParam & 0xFFFF);
+
+			const int WM_KEYDOWN = 0x0100;
+
+			// If:
+			// 1) this is for a Delete key hit,
+			// 2) the view allows deletion
+			// and the supplied callback denies the deletion,
+			// cancel the delete by not calling the base class method.  Otherwise,
+			// map the message down to the framework.
+			if ((msg.Msg == WM_KEYDOWN) &&
+				(keyData == Keys.Delete) &&
+				((System.Data.DataView)this.DataSource).AllowDelete && 
+				(ConfirmDeleteRow != null) && !ConfirmDeleteRow())
+					return true;
+
+			// Returning true above marks the key as handled, so the grid never deletes the row.
+			// Every other message reaches the base class unchanged.
+			return base.PreProcessMessage(ref msg);
+		}
+	}
+}
