@@ -3,8 +3,6 @@ using System.Drawing;
 using System.Windows.Forms;
 using System.Data;
 using System.Resources;
-using GridVictor.Interfaces;
-using GridVictor.Util;
 using System.Text;
 
 namespace Belnelia.SupplyChain.PIMS.PimsInput.WinFormWidgets
