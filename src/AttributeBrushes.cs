@@ -71,11 +71,11 @@ namespace Belnelia.SupplyChain.PIMS.PimsInput.WinFormWidgets
             {
 
                 // Max/Min functions prevent colors from reaching 256 or being less than 0
-                if ((c.R - CustomReduction > 225)) { aSpecR = 225; } else if ((c.R - CustomReduction < 0)) { aSpecR = 0; } else { aSpecR = c.R - CustomReduction; }
+                if ((c.R - ReadOnlyIntensityCustom > 225)) { aSpecR = 225; } else if ((c.R - ReadOnlyIntensityCustom < 0)) { aSpecR = 0; } else { aSpecR = c.R - ReadOnlyIntensityCustom; }
                 // In the Custom palette the result is also capped at 225, so a negative
-                // CustomReduction can lighten a channel but never past 225.
-                if ((c.G - CustomReduction > 225)) { aSpecG = 225; } else if ((c.G - CustomReduction < 0)) { aSpecG = 0; } else { aSpecG = c.G - CustomReduction; }
-                if ((c.B - CustomReduction > 225)) { aSpecB = 225; } else if ((c.B - CustomReduction < 0)) { aSpecB = 0; } else { aSpecB = c.B - CustomReduction; }
+                // ReadOnlyIntensityCustom can lighten a channel but never past 225.
+                if ((c.G - ReadOnlyIntensityCustom > 225)) { aSpecG = 225; } else if ((c.G - ReadOnlyIntensityCustom < 0)) { aSpecG = 0; } else { aSpecG = c.G - ReadOnlyIntensityCustom; }
+                if ((c.B - ReadOnlyIntensityCustom > 225)) { aSpecB = 225; } else if ((c.B - ReadOnlyIntensityCustom < 0)) { aSpecB = 0; } else { aSpecB = c.B - ReadOnlyIntensityCustom; }
             }
             else if (ColorSchemeIndex == 3) // HighContrast
             {

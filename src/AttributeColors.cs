@@ -23,8 +23,7 @@ namespace Belnelia.SupplyChain.PIMS.PimsInput.WinFormWidgets
         // {Default} values for Custom colors
         protected static Color colorDefaultCustom = Color.White;
         /// <summary>
-        /// This is the Custom palette's read-only intensity. AltColor uses CustomReduction instead,
-        /// so changing this value does not change the hatch shade.
+        /// This is the Custom palette's read-only intensity, by which AltColor darkens the hatch.
         /// </summary>
         protected static int readOnlyIntensityCustom = 25;
         protected static Color colorInheritedCustom = Color.FromArgb(232, 248, 255);

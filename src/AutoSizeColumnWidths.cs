@@ -13,18 +13,18 @@ namespace Belnelia.SupplyChain.PIMS.PimsInput.WinFormWidgets
 		}
 
 		/// <summary>
-		/// sumSoFar adds up the widths before resizing, so the spare width given to the last column
-		/// is based on the old widths of the other columns. The 4 pixels allow for the border. An
-		/// empty ListView throws when excessWidthInLastColumn is true.
+		/// sumSoFar adds up the fitted widths of the other columns, so the last column gets the
+		/// width they leave. The 4 pixels allow for the border. An empty ListView throws when
+		/// excessWidthInLastColumn is true.
 		/// </summary>
 		public static void AutoSize(ListView lv, bool excessWidthInLastColumn)
 		{
             int sumSoFar = 0;
 			foreach (ColumnHeader ch in lv.Columns) {
+				AutoSize(ch);
 				if (lv.Columns.IndexOf(ch) < lv.Columns.Count - 1) {
 					sumSoFar += ch.Width;
 				}
-				AutoSize(ch);
 			}
 			if (excessWidthInLastColumn) {
 				// Max means the last column only grows to fill the space and is never shrunk below
