@@ -19,10 +19,6 @@ namespace Belnelia.SupplyChain.PIMS.PimsInput.WinFormWidgets
 			oDrop = dropOpen;
 			cDrop = dropClose;
 			{
-				// Taken before BackColor is set to ControlLightLight below, so re-enabling
-				// restores the default colour.
-				originalBackColor = BackColor;
-				
 				// set the list of images displayed by the dropper
 				this.ImageList = new ImageList();
 				// Image 0 is the closed icon and image 1 the open one, matching the ImageIndex
@@ -34,6 +30,8 @@ namespace Belnelia.SupplyChain.PIMS.PimsInput.WinFormWidgets
 				// assign the list of images to the checkbox
 				this.Appearance = System.Windows.Forms.Appearance.Button;
 				this.BackColor = System.Drawing.SystemColors.ControlLightLight;
+				// Taken after BackColor is set to ControlLightLight, so re-enabling restores it.
+				originalBackColor = BackColor;
 				this.CheckAlign = System.Drawing.ContentAlignment.MiddleCenter;
 				this.FlatStyle = System.Windows.Forms.FlatStyle.Popup;
 				this.ImageAlign = System.Drawing.ContentAlignment.MiddleRight;
