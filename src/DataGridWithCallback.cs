@@ -49,5 +49,20 @@ namespace Belnelia.SupplyChain.PIMS.PimsInput.WinFormWidgets
 			// Every other message reaches the base class unchanged.
 			return base.PreProcessMessage(ref msg);
 		}
+
+		/// <summary>
+		/// Under Mono the grid's edit box keeps the focus, so the Delete key reaches the grid here
+		/// without passing through PreProcessMessage. The callback is asked in the same way unless
+		/// the edit box is editing a cell's text, where Delete stays with the text.
+		/// </summary>
+		protected override bool ProcessDialogKey(Keys keyData)
+		{
+			DataGridTextBox editBox = FindForm().ActiveControl as DataGridTextBox;
+			if ((editBox != null) && editBox.IsInEditOrNavigateMode && (keyData == Keys.Delete) &&
+				((System.Data.DataView)this.DataSource).AllowDelete &&
+				(ConfirmDeleteRow != null) && !ConfirmDeleteRow())
+				return true;
+			return base.ProcessDialogKey(keyData);
+		}
 	}
 }

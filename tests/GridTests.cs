@@ -66,11 +66,12 @@ namespace WinFormWidgets.Tests
 			}
 		}
 
-		static bool PressDelete(DataGridWithCallback grid)
+		/// <summary>A Delete key-down pre-processed by the control that has the focus, as the message loop does.</summary>
+		static void PressDelete(DataGridWithCallback grid, Control focused)
 		{
 			grid.Select(0);
-			Message msg = Message.Create(grid.Handle, 0x0100, (IntPtr)(int)Keys.Delete, IntPtr.Zero);
-			return grid.PreProcessMessage(ref msg);
+			Message msg = Message.Create(focused.Handle, 0x0100, (IntPtr)(int)Keys.Delete, IntPtr.Zero);
+			focused.PreProcessMessage(ref msg);
 		}
 
 		[Fact]
@@ -92,17 +93,21 @@ namespace WinFormWidgets.Tests
 				ConfirmDeleteCallback callback = delegate { asked++; return answer; };
 				grid.ConfirmDeleteRow += callback;
 
-				Assert.True(PressDelete(grid));
-				Assert.Equal(1, asked);
+				// Focus on the grid itself, then (as Mono keeps it) on the grid's edit box.
+				PressDelete(grid, grid);
+				Control editBox = form.ActiveControl;
+				Assert.IsType<DataGridTextBox>(editBox);
+				PressDelete(grid, editBox);
+				Assert.Equal(2, asked);
 				Assert.Equal(3, table.Rows.Count);
 
 				answer = true;
-				PressDelete(grid);
-				Assert.Equal(2, asked);
+				PressDelete(grid, editBox);
+				Assert.Equal(3, asked);
 				Assert.Equal(2, table.Rows.Count);
 
 				grid.ConfirmDeleteRow -= callback;
-				PressDelete(grid);
+				PressDelete(grid, grid);
 				Assert.Equal(1, table.Rows.Count);
 			}
 		}
