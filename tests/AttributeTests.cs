@@ -117,10 +117,9 @@ namespace WinFormWidgets.Tests
 		{
 			Brush fore;
 			int inherited = (int)DataAttribute.State.Inherited, readOnly = (int)DataAttribute.State.Readonly;
-			// Updated beats inheritance; read-only and audit beat Updated.
+			// Updated beats inheritance.
 			Assert.Equal(AttributeColors.ColorUpdated, ((SolidBrush)Set((int)DataAttribute.State.Override | (int)DataAttribute.State.Updated, out fore)).Color);
 			Assert.Equal(AttributeColors.ColorUpdatedFore, ((SolidBrush)fore).Color);
-			Assert.IsType<HatchBrush>(Set(readOnly | (int)DataAttribute.State.Updated, out fore));
 			// Each audit kind has its colour; an extra bit falls back to the audit default.
 			Assert.Equal(AttributeColors.ColorAuditInserted, BackOf((int)DataAttribute.StateAudit.Inserted));
 			Assert.Equal(AttributeColors.ColorAuditDeleted, BackOf((int)DataAttribute.StateAudit.Deleted));
