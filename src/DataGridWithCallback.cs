@@ -41,8 +41,7 @@ namespace Belnelia.SupplyChain.PIMS.PimsInput.WinFormWidgets
 			// map the message down to the framework.
 			if ((msg.Msg == WM_KEYDOWN) &&
 				(keyData == Keys.Delete) &&
-				((System.Data.DataView)this.DataSource).AllowDelete && 
-				(ConfirmDeleteRow != null) && !ConfirmDeleteRow())
+				DeleteDenied())
 					return true;
 
 			// Returning true above marks the key as handled, so the grid never deletes the row.
@@ -58,11 +57,16 @@ namespace Belnelia.SupplyChain.PIMS.PimsInput.WinFormWidgets
 		protected override bool ProcessDialogKey(Keys keyData)
 		{
 			DataGridTextBox editBox = FindForm().ActiveControl as DataGridTextBox;
-			if ((editBox != null) && editBox.IsInEditOrNavigateMode && (keyData == Keys.Delete) &&
-				((System.Data.DataView)this.DataSource).AllowDelete &&
-				(ConfirmDeleteRow != null) && !ConfirmDeleteRow())
+			if ((editBox != null) && editBox.IsInEditOrNavigateMode && (keyData == Keys.Delete) && DeleteDenied())
 				return true;
 			return base.ProcessDialogKey(keyData);
+		}
+
+		// True when the view allows deletion and the supplied callback denies it.
+		private bool DeleteDenied()
+		{
+			return ((System.Data.DataView)this.DataSource).AllowDelete &&
+				(ConfirmDeleteRow != null) && !ConfirmDeleteRow();
 		}
 	}
 }

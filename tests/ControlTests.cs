@@ -1,5 +1,6 @@
 using System;
 using System.Drawing;
+using System.Linq;
 using System.Reflection;
 using System.Windows.Forms;
 using Belnelia.SupplyChain.PIMS.PimsInput.WinFormWidgets;
@@ -145,7 +146,7 @@ namespace WinFormWidgets.Tests
 				pick.ItemListView.Items.AddRange(Items("A", "B", "C"));
 
 				pick.SelectAll();
-				Assert.All(pick.ItemListView.Items.Cast(), item => Assert.True(item.Checked));
+				Assert.All(pick.ItemListView.Items.Cast<ListViewItem>(), item => Assert.True(item.Checked));
 				pick.ItemListView.Items[1].Checked = false;
 				Assert.False(showAll.Checked);
 				Assert.True(pick.ItemListView.Items[0].Checked);
@@ -153,7 +154,7 @@ namespace WinFormWidgets.Tests
 				Assert.True(showAll.Checked);
 
 				showAll.Checked = false;
-				Assert.All(pick.ItemListView.Items.Cast(), item => Assert.False(item.Checked));
+				Assert.All(pick.ItemListView.Items.Cast<ListViewItem>(), item => Assert.False(item.Checked));
 
 				pick.Width = 192;
 				pick.SetSizes();
@@ -207,14 +208,6 @@ namespace WinFormWidgets.Tests
 				drop.FillPickem(Items("X"));
 				Assert.Single(drop.ItemListView.Items);
 			}
-		}
-	}
-
-	static class ListViewItemsExtension
-	{
-		public static System.Collections.Generic.IEnumerable<ListViewItem> Cast(this ListView.ListViewItemCollection items)
-		{
-			foreach (ListViewItem item in items) yield return item;
 		}
 	}
 }
