@@ -149,16 +149,16 @@ namespace Belnelia.SupplyChain.PIMS.PimsInput.WinFormWidgets
 
 		public StateMessageLevel MessageLevel {
 			get {
-				// When more than one message bit is set, Messages wins over Warning and Warning
-				// wins over Error. This is the reverse of severity order.
-				if (IsOn(State.Messages)) {
-					return StateMessageLevel.Message;
+				// When more than one message bit is set, the most severe level wins:
+				// Error over Warning, and Warning over Messages.
+				if (IsOn(State.Error)) {
+					return StateMessageLevel.Error;
 				}
 				if (IsOn(State.Warning)) {
 					return StateMessageLevel.Warning;
 				}
-				if (IsOn(State.Error)) {
-					return StateMessageLevel.Error;
+				if (IsOn(State.Messages)) {
+					return StateMessageLevel.Message;
 				}
 				return StateMessageLevel.None;
 			}

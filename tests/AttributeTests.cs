@@ -34,6 +34,12 @@ namespace WinFormWidgets.Tests
 			a.Attribute = (int)DataAttribute.StateAudit.Inserted | (int)DataAttribute.State.Readonly;
 			Assert.True(a.IsAuditState);
 			Assert.Equal(DataAttribute.StateUpdateable.Audit, a.UpdateableState);
+
+			// With more than one message bit set, the most severe level is reported.
+			a.Attribute = (int)(DataAttribute.State.Error | DataAttribute.State.Messages);
+			Assert.Equal(DataAttribute.StateMessageLevel.Error, a.MessageLevel);
+			a.Attribute = (int)(DataAttribute.State.Warning | DataAttribute.State.Messages);
+			Assert.Equal(DataAttribute.StateMessageLevel.Warning, a.MessageLevel);
 		}
 
 		[Fact]
