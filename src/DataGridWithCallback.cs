@@ -26,9 +26,8 @@ namespace Belnelia.SupplyChain.PIMS.PimsInput.WinFormWidgets
 		// Overrides base class.
 		public override bool PreProcessMessage(ref System.Windows.Forms.Message msg)
 		{
-			// Every pre-processed message passes through here. The DataSource cast below throws
-			// unless the source is a System.Data.DataView, but short-circuiting means it is only
-			// reached for a Delete key-down.
+			// Every pre-processed message passes through here; short-circuiting means the view is
+			// only looked up for a Delete key-down.
 			Keys keyData =(Keys)((int) msg.WParam & 0xFFFF);
 
 			const int WM_KEYDOWN = 0x0100;
@@ -62,10 +61,13 @@ namespace Belnelia.SupplyChain.PIMS.PimsInput.WinFormWidgets
 			return base.ProcessDialogKey(keyData);
 		}
 
-		// True when the view allows deletion and the supplied callback denies it.
+		// True when the view allows deletion and the supplied callback denies it. The view is the
+		// grid's bound list, so a DataView, a DataTable or a table in a data set; with no source
+		// there is none.
 		private bool DeleteDenied()
 		{
-			return ((System.Data.DataView)this.DataSource).AllowDelete &&
+			System.Data.DataView view = (this.ListManager == null) ? null : this.ListManager.List as System.Data.DataView;
+			return (view != null) && view.AllowDelete &&
 				(ConfirmDeleteRow != null) && !ConfirmDeleteRow();
 		}
 	}

@@ -112,10 +112,11 @@ namespace Belnelia.SupplyChain.PIMS.PimsInput.WinFormWidgets
 		
 		// 
 		// This routine fills in the items of the picker list. It assumes, ListViewItem objects.
+		// Reset also unchecks Show All, which the old items may have left checked.
 		// 
 		public void FillPickem(ListViewItem [] Items)
 		{
-			pickemControl.ItemListView.Items.Clear();
+			pickemControl.Reset();
 			pickemControl.ItemListView.Items.AddRange(Items);
 		}
 

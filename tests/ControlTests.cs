@@ -203,6 +203,12 @@ namespace WinFormWidgets.Tests
 				button.Checked = false;
 				Assert.Equal("A, B, C, D, E, F (6 of 6)", button.Text);
 
+				// Refilled while Show All is checked, the new items come in unchecked and SelectAll
+				// still checks them.
+				drop.FillPickem(Items("X", "Y"));
+				drop.SelectAll();
+				Assert.All(drop.ItemListView.Items.Cast<ListViewItem>(), item => Assert.True(item.Checked));
+
 				drop.Reset();
 				Assert.Equal(" (0 of 0)", button.Text);
 				drop.FillPickem(Items("X"));

@@ -109,6 +109,19 @@ namespace WinFormWidgets.Tests
 				grid.ConfirmDeleteRow -= callback;
 				PressDelete(grid, grid);
 				Assert.Equal(1, table.Rows.Count);
+
+				// Bound to the table itself the callback is asked the same way; with no source the
+				// Delete key is passed on.
+				answer = false;
+				grid.ConfirmDeleteRow += callback;
+				grid.DataSource = table;
+				PressDelete(grid, grid);
+				Assert.Equal(4, asked);
+				Assert.Equal(1, table.Rows.Count);
+				grid.DataSource = null;
+				Message msg = Message.Create(grid.Handle, 0x0100, (IntPtr)(int)Keys.Delete, IntPtr.Zero);
+				grid.PreProcessMessage(ref msg);
+				Assert.Equal(4, asked);
 			}
 		}
 
