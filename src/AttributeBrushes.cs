@@ -217,12 +217,12 @@ namespace Belnelia.SupplyChain.PIMS.PimsInput.WinFormWidgets
 			// left corner of the field if there is any
 			Point[] triangleCoords = new Point[]{new Point(bounds.Left, bounds.Top), new Point(bounds.Left + 5, bounds.Top), new Point(bounds.Left, bounds.Top + 5)};
 			if (! hideErrors && attr.MessageLevel == DataAttribute.StateMessageLevel.Error) {
-				g.FillPolygon(new SolidBrush(ColorChooser("Error")), triangleCoords);
+				using (SolidBrush brush = new SolidBrush(ColorChooser("Error"))) g.FillPolygon(brush, triangleCoords);
 			} else if (! hideWarnings && attr.MessageLevel == DataAttribute.StateMessageLevel.Warning) {
-				g.FillPolygon(new SolidBrush(ColorChooser("Warning")), triangleCoords);
+				using (SolidBrush brush = new SolidBrush(ColorChooser("Warning"))) g.FillPolygon(brush, triangleCoords);
 			} else if (! hideMessages && attr.MessageLevel == DataAttribute.StateMessageLevel.Message) {
 				// Plain messages use a fixed gray that does not change with the palette.
-				g.FillPolygon(new SolidBrush(Color.Gray), triangleCoords);
+				using (SolidBrush brush = new SolidBrush(Color.Gray)) g.FillPolygon(brush, triangleCoords);
 			}
 
 			// paint small triangle in right corner if there is a comment
@@ -230,7 +230,7 @@ namespace Belnelia.SupplyChain.PIMS.PimsInput.WinFormWidgets
 				// The comment marker is anchored at bounds.Right, so it touches the edge pixel
 				// just outside the rectangle.
 				Point[] triCmt = new Point[]{new Point(bounds.Right, bounds.Top), new Point(bounds.Right - 5, bounds.Top), new Point(bounds.Right, bounds.Top + 5)};
-				g.FillPolygon(new SolidBrush(ColorComment), triCmt);
+				using (SolidBrush brush = new SolidBrush(ColorComment)) g.FillPolygon(brush, triCmt);
 			}
 		}
 	}

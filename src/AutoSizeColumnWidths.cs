@@ -85,9 +85,8 @@ namespace Belnelia.SupplyChain.PIMS.PimsInput.WinFormWidgets
 			int lastRowToLookAt = (nRowsToLook <= ((System.Data.DataTable) grid.DataSource).Rows.Count) ? nRowsToLook : ((System.Data.DataTable) grid.DataSource).Rows.Count;
 			for (int col = ts.GridColumnStyles.Count - 1; col >= 0; col--) {
 				if (ts.GridColumnStyles[col].GetType() != typeof(System.Windows.Forms.DataGridTextBoxColumn)) {
-					// This early return skips g.Dispose(), so the Graphics is released only later
-					// by finalization.
-					return;
+					// Leaves the loop, so the Graphics is still disposed below.
+					break;
 				}
 				System.Windows.Forms.DataGridTextBoxColumn tbc = (System.Windows.Forms.DataGridTextBoxColumn) ts.GridColumnStyles[col];
 				double newColWidth = g.MeasureString(tbc.HeaderText, grid.Font, 500, sf).Width;

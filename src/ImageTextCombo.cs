@@ -46,8 +46,8 @@ namespace Belnelia.SupplyChain.PIMS.PimsInput.WinFormWidgets
 		private Font getFontWeight(ImageTextItem item, DrawItemEventArgs eArgs)
 		{
 			Font f;
-			if (item.Bold)
-				f=new Font (eArgs.Font, FontStyle.Bold);
+			if (item.Bold || item.Italics)
+				f=new Font (eArgs.Font, (item.Bold ? FontStyle.Bold : FontStyle.Regular) | (item.Italics ? FontStyle.Italic : FontStyle.Regular));
 			else
 				f=eArgs.Font;
 			return f;
@@ -78,15 +78,20 @@ namespace Belnelia.SupplyChain.PIMS.PimsInput.WinFormWidgets
 				// ImagePos and ImageIndex are the same value; -1 means the item has no image.
 				if (item.ImagePos!=-1)
 					ImageList.Draw(eArgs.Graphics,x,y,item.ImageIndex);
-				eArgs.Graphics.DrawString(item.Text,f,new SolidBrush (color), iTextPos,y);
+				using (SolidBrush brush = new SolidBrush (color)) eArgs.Graphics.DrawString(item.Text,f,brush, iTextPos,y);
+				// A bold or italic font was made for this item alone.
+				if (f != eArgs.Font) f.Dispose();
 
 			}
 			catch
 			{
-				if (eArgs.Index!=-1)
-					eArgs.Graphics.DrawString( Items[eArgs.Index].ToString(),eArgs.Font, new SolidBrush(eArgs.ForeColor),iTextPos,y);		
-				else 
-					eArgs.Graphics.DrawString(this.Text,eArgs.Font,new SolidBrush(eArgs.ForeColor),iTextPos,y);			
+				using (SolidBrush brush = new SolidBrush(eArgs.ForeColor))
+				{
+					if (eArgs.Index!=-1)
+						eArgs.Graphics.DrawString( Items[eArgs.Index].ToString(),eArgs.Font, brush,iTextPos,y);		
+					else 
+						eArgs.Graphics.DrawString(this.Text,eArgs.Font,brush,iTextPos,y);			
+				}
 			}
 			base.OnDrawItem (eArgs);
 		}

@@ -35,19 +35,23 @@ namespace Belnelia.SupplyChain.PIMS.PimsInput.WinFormWidgets
 		{
             get
             {
-                RegistryKey key = Registry.CurrentUser.OpenSubKey(RegPath, true);
-                // Gives 0 when the key is missing or holds no values; otherwise the key must hold
-                // an int value named "ToolNumber".
-                if (key == null || key.ValueCount == 0) return 0;
-                return (int)key.GetValue("ToolNumber");
+                using (RegistryKey key = Registry.CurrentUser.OpenSubKey(RegPath, true))
+                {
+                    // Gives 0 when the key is missing or holds no values; otherwise the key must hold
+                    // an int value named "ToolNumber".
+                    if (key == null || key.ValueCount == 0) return 0;
+                    return (int)key.GetValue("ToolNumber");
+                }
             }
             set
             {
-                RegistryKey key = Registry.CurrentUser.OpenSubKey(RegPath, true);
-                // Stores nothing until the key exists and already holds a value, so the count can
-                // only be kept after at least one Save.
-                if (key == null || key.ValueCount == 0) return;
-                key.SetValue("ToolNumber", value);
+                using (RegistryKey key = Registry.CurrentUser.OpenSubKey(RegPath, true))
+                {
+                    // Stores nothing until the key exists and already holds a value, so the count can
+                    // only be kept after at least one Save.
+                    if (key == null || key.ValueCount == 0) return;
+                    key.SetValue("ToolNumber", value);
+                }
             }
 		}
 
@@ -100,29 +104,34 @@ namespace Belnelia.SupplyChain.PIMS.PimsInput.WinFormWidgets
 
 		public void Run()
 		{
-			Process p = new Process();
-			p.EnableRaisingEvents = false;
-			p.StartInfo.FileName = FileName;
-			p.StartInfo.WorkingDirectory = InitialDirName;
-
-			if (AskForArgumentsCheck)
+			// Disposing the Process object releases its handles; the started program runs on.
+			using (Process p = new Process())
 			{
-				// Cancel returns without starting anything; any other result starts the tool with
-				// the arguments typed into the dialog.
-				FormToolArguments argDlg = new FormToolArguments(DisplayName, ArgumentsName);
-				DialogResult result = argDlg.ShowDialog();
-				if (result == DialogResult.Cancel) return;
-				p.StartInfo.Arguments = argDlg.addedArguments;
-			}
-			else
-			{
+				p.EnableRaisingEvents = false;
+				p.StartInfo.FileName = FileName;
+				p.StartInfo.WorkingDirectory = InitialDirName;
 
-				p.StartInfo.Arguments = ArgumentsName;
-			}
+				if (AskForArgumentsCheck)
+				{
+					// Cancel returns without starting anything; any other result starts the tool with
+					// the arguments typed into the dialog.
+					using (FormToolArguments argDlg = new FormToolArguments(DisplayName, ArgumentsName))
+					{
+						DialogResult result = argDlg.ShowDialog();
+						if (result == DialogResult.Cancel) return;
+						p.StartInfo.Arguments = argDlg.addedArguments;
+					}
+				}
+				else
+				{
 
-			if (RunMinimizedCheck) p.StartInfo.WindowStyle = ProcessWindowStyle.Minimized;
+					p.StartInfo.Arguments = ArgumentsName;
+				}
+
+				if (RunMinimizedCheck) p.StartInfo.WindowStyle = ProcessWindowStyle.Minimized;
 			
-			p.Start();
+				p.Start();
+			}
 		}
 
 		public ListViewMenuItem(string Display, string File, 
@@ -160,12 +169,13 @@ namespace Belnelia.SupplyChain.PIMS.PimsInput.WinFormWidgets
 					runAtShutdownCheck = (int)key.GetValue(toolRunAtShutdownEntry + regItemIdx) != 0;
                 }
 			}
+			if (key != null) key.Close();
 		}
 
 		public void Save(int regItemIdx)
 		{
 			// Makes sure the key exists before it is opened for writing.
-			Registry.CurrentUser.CreateSubKey(RegPath);
+			Registry.CurrentUser.CreateSubKey(RegPath).Close();
 			RegistryKey key = Registry.CurrentUser.OpenSubKey(RegPath, true);
 			
 			key.SetValue(toolMenuTextEntry + regItemIdx, displayName);
@@ -179,7 +189,7 @@ namespace Belnelia.SupplyChain.PIMS.PimsInput.WinFormWidgets
 			key.SetValue(toolToolRunMinimizedEntry + regItemIdx, runMinimizedCheck==true?1:0);
 			key.SetValue(toolRunAtStartupEntry + regItemIdx, runAtStartupCheck==true?1:0);
 			key.SetValue(toolRunAtShutdownEntry + regItemIdx, runAtShutdownCheck==true?1:0);
-
+			key.Close();
 		}
 
 		public void Delete(int regItemIdx)
@@ -197,6 +207,7 @@ namespace Belnelia.SupplyChain.PIMS.PimsInput.WinFormWidgets
 			key.DeleteValue(toolToolRunMinimizedEntry + regItemIdx);
 			key.DeleteValue(toolRunAtStartupEntry + regItemIdx);
 			key.DeleteValue(toolRunAtShutdownEntry + regItemIdx);
+			key.Close();
 		}
 
 		/// <summary>

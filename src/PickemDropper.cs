@@ -71,6 +71,8 @@ namespace Belnelia.SupplyChain.PIMS.PimsInput.WinFormWidgets
 				{
 					components.Dispose();
 				}
+				// While closed the list is not among the controls, so base.Dispose misses it.
+				pickemControl.Dispose();
 			}
 			base.Dispose( disposing );
 		}
