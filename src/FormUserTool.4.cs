@@ -138,8 +138,8 @@ namespace Belnelia.SupplyChain.PIMS.PimsInput.WinFormWidgets
 
                 listViewMenucontents.Items.Add(LeftPanelTool);
 
-                // Each new item is selected in turn, so several entries can end up selected after
-                // loading.
+                // Each new item is selected in turn; MultiSelect is off, so each selection replaces
+                // the last and only the last entry loaded stays selected.
                 LeftPanelTool.Selected = true;
             }
         }
