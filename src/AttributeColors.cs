@@ -268,7 +268,7 @@ namespace Belnelia.SupplyChain.PIMS.PimsInput.WinFormWidgets
                 switch (color)
                 {
                     case ("Base"):
-                        return ColorDefaultHighContrast; ;
+                        return ColorDefaultHighContrast;
                     case ("Inherited"):
                         return ColorInheritedHighContrast;
                     case ("Overridden"):
@@ -298,7 +298,7 @@ namespace Belnelia.SupplyChain.PIMS.PimsInput.WinFormWidgets
                 switch (color)
                 {
                     case ("Base"):
-                        return ColorDefaultProjector; ;
+                        return ColorDefaultProjector;
                     case ("Inherited"):
                         return ColorInheritedProjector;
                     case ("Overridden"):

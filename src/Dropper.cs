@@ -18,26 +18,25 @@ namespace Belnelia.SupplyChain.PIMS.PimsInput.WinFormWidgets
 		{
 			oDrop = dropOpen;
 			cDrop = dropClose;
-			{
-				// set the list of images displayed by the dropper
-				this.ImageList = new ImageList();
-				// Image 0 is the closed icon and image 1 the open one, matching the ImageIndex
-				// values in the handler.
-				this.ImageList.Images.Add(new System.Drawing.Icon(GetType(), "DropperClosed.ico"));
-				this.ImageList.Images.Add(new System.Drawing.Icon(GetType(), "DropperOpen.ico"));
-				this.ImageList.ImageSize = new System.Drawing.Size(16,16);
-				this.ImageList.TransparentColor = System.Drawing.Color.Transparent;
-				// assign the list of images to the checkbox
-				this.Appearance = System.Windows.Forms.Appearance.Button;
-				this.BackColor = System.Drawing.SystemColors.ControlLightLight;
-				// Taken after BackColor is set to ControlLightLight, so re-enabling restores it.
-				originalBackColor = BackColor;
-				this.CheckAlign = System.Drawing.ContentAlignment.MiddleCenter;
-				this.FlatStyle = System.Windows.Forms.FlatStyle.Popup;
-				this.ImageAlign = System.Drawing.ContentAlignment.MiddleRight;
-				this.ImageIndex = 0;
-				this.CheckedChanged += new EventHandler(Dropper_CheckedChanged);
-			}		}
+			// set the list of images displayed by the dropper
+			this.ImageList = new ImageList();
+			// Image 0 is the closed icon and image 1 the open one, matching the ImageIndex
+			// values in the handler.
+			this.ImageList.Images.Add(new System.Drawing.Icon(GetType(), "DropperClosed.ico"));
+			this.ImageList.Images.Add(new System.Drawing.Icon(GetType(), "DropperOpen.ico"));
+			this.ImageList.ImageSize = new System.Drawing.Size(16,16);
+			this.ImageList.TransparentColor = System.Drawing.Color.Transparent;
+			// assign the list of images to the checkbox
+			this.Appearance = System.Windows.Forms.Appearance.Button;
+			this.BackColor = System.Drawing.SystemColors.ControlLightLight;
+			// Taken after BackColor is set to ControlLightLight, so re-enabling restores it.
+			originalBackColor = BackColor;
+			this.CheckAlign = System.Drawing.ContentAlignment.MiddleCenter;
+			this.FlatStyle = System.Windows.Forms.FlatStyle.Popup;
+			this.ImageAlign = System.Drawing.ContentAlignment.MiddleRight;
+			this.ImageIndex = 0;
+			this.CheckedChanged += new EventHandler(Dropper_CheckedChanged);
+		}
 
 		private OpenDropper oDrop;
 		private CloseDropper cDrop;

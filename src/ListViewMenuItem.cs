@@ -14,21 +14,21 @@ namespace Belnelia.SupplyChain.PIMS.PimsInput.WinFormWidgets
 	{
 		private static string RegPath
 		{
-			get{{
+			get{
 			    // Keyed by the running executable's name without extension, so each executable
 			    // keeps its own tool list, e.g. "Foo.exe" uses Software\BelneLia\Foo\Pims Tools.
 			    string fileName = 
 					Path.GetFileNameWithoutExtension(System.Environment.GetCommandLineArgs()[0]);
 
 				return @"Software\BelneLia\" + fileName + @"\Pims Tools";
-			}}
+			}
 		}
 
 		private string displayName;
 		public string DisplayName
 		{
-			get{{return displayName;}}
-			set{{displayName = value;}}
+			get{return displayName;}
+			set{displayName = value;}
 		}
 
 		public static int ToolNumber
@@ -58,48 +58,48 @@ namespace Belnelia.SupplyChain.PIMS.PimsInput.WinFormWidgets
 		private string fileName;
 		public string FileName
 		{
-			get{{return fileName;}}
-			set{{fileName = value;}}
+			get{return fileName;}
+			set{fileName = value;}
 		}
 		private string argumentsName;
 		public string ArgumentsName
 		{
-			get{{return argumentsName;}}
-			set{{argumentsName = value;}}
+			get{return argumentsName;}
+			set{argumentsName = value;}
 		}
 		private string initialDirName;
 		public string InitialDirName
 		{
-			get{{return initialDirName;}}
-			set{{initialDirName = value;}}
+			get{return initialDirName;}
+			set{initialDirName = value;}
 		}
 
 		private bool askForArgumentsCheck;
 		public bool AskForArgumentsCheck
 		{
-			get{{return askForArgumentsCheck;}}
-			set{{askForArgumentsCheck = value;}}
+			get{return askForArgumentsCheck;}
+			set{askForArgumentsCheck = value;}
 		}
 
 		private bool runMinimizedCheck;
 		public bool RunMinimizedCheck
 		{
-			get{{return runMinimizedCheck;}}
-			set{{runMinimizedCheck = value;}}
+			get{return runMinimizedCheck;}
+			set{runMinimizedCheck = value;}
 		}
 
 		private bool runAtStartupCheck;
 		public bool RunAtStartupCheck
 		{
-			get{{return runAtStartupCheck;}}
-			set{{runAtStartupCheck = value;}}
+			get{return runAtStartupCheck;}
+			set{runAtStartupCheck = value;}
 		}
 
 		private bool runAtShutdownCheck;
 		public bool RunAtShutdownCheck
 		{
-			get{{return runAtShutdownCheck;}}
-			set{{runAtShutdownCheck = value;}}
+			get{return runAtShutdownCheck;}
+			set{runAtShutdownCheck = value;}
 		}
 
 		public void Run()
@@ -157,7 +157,6 @@ namespace Belnelia.SupplyChain.PIMS.PimsInput.WinFormWidgets
 			RegistryKey key = Registry.CurrentUser.OpenSubKey(RegPath);
 			if(!(key == null || key.ValueCount==0))
 			{
-                {
 					displayName = (string)key.GetValue(toolMenuTextEntry + regItemIdx);
 					fileName = (string)key.GetValue(toolPathName + regItemIdx);
 					argumentsName = (string)key.GetValue(toolArguments + regItemIdx);
@@ -167,7 +166,6 @@ namespace Belnelia.SupplyChain.PIMS.PimsInput.WinFormWidgets
 					runMinimizedCheck = (int)key.GetValue(toolToolRunMinimizedEntry + regItemIdx) != 0;
 					runAtStartupCheck = (int)key.GetValue(toolRunAtStartupEntry + regItemIdx) != 0;
 					runAtShutdownCheck = (int)key.GetValue(toolRunAtShutdownEntry + regItemIdx) != 0;
-                }
 			}
 			if (key != null) key.Close();
 		}

@@ -217,7 +217,7 @@ namespace Belnelia.SupplyChain.PIMS.PimsInput.WinFormWidgets
 				// the first match is checked.
 				if (lvi.Tag == Tag)
 				{
-					lvi.Checked = true;;
+					lvi.Checked = true;
 					return;
 				}
 			}
