@@ -214,7 +214,7 @@ namespace Belnelia.SupplyChain.PIMS.PimsInput.WinFormWidgets
 			{
 				return string.Empty;
 			}
-			return commentCellNode.Value.ToString();
+			return commentCellNode.Value;
 		}
 
 
@@ -304,11 +304,11 @@ namespace Belnelia.SupplyChain.PIMS.PimsInput.WinFormWidgets
 			// Delete node if empty comment.
 			else
 			{
-				XmlNode commentCells1 = xmlDocument.SelectSingleNode("CCs");
+				XmlNode commentCellsRoot = xmlDocument.SelectSingleNode("CCs");
 				// Removal needs the CC element rather than its attribute, so the element is looked
 				// up again.
 				commentCellNode  = FindCommentCell(xmlDocument, columnName);
-				commentCells1.RemoveChild(commentCellNode);
+				commentCellsRoot.RemoveChild(commentCellNode);
 			}
 			
 			// Save results for caller.

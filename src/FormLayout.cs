@@ -67,7 +67,7 @@ namespace Belnelia.SupplyChain.PIMS.PimsInput.WinFormWidgets
                 formPosition.locationSpecified = false;               
             }
 
-            if (form.MaximizeBox || form.MaximizeBox)
+            if (form.MaximizeBox)
             {
                 // Window state is saved only for forms that have a maximize box.
                 formPosition.state = form.WindowState;

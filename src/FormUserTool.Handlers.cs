@@ -7,7 +7,7 @@ using Microsoft.Win32;
 namespace Belnelia.SupplyChain.PIMS.PimsInput.WinFormWidgets
 {
 	/// <summary>
-	/// Summary description for UserToolForm.
+	/// Event handlers of the user tools dialog, and the Tools menu and registry work they do.
 	/// </summary>
 	public partial class FormUserTool : System.Windows.Forms.Form
 	{
@@ -299,8 +299,7 @@ namespace Belnelia.SupplyChain.PIMS.PimsInput.WinFormWidgets
             switch (Count)
             {
                 case 0:
-                    // Count is reset too, but only the two out values are used by callers.
-                    endingIndex = beginningIndex = Count = -1;
+                    endingIndex = beginningIndex = -1;
                     return false;
                 case 1:
                     beginningIndex = selectedItems[0].Index;
@@ -448,7 +447,7 @@ namespace Belnelia.SupplyChain.PIMS.PimsInput.WinFormWidgets
         {
             // Only typing by the user changes the tool; when UpdateDisplay fills the box, focus is
             // on the list and the tool is left unchanged.
-            if (textBoxCommandline.Focused.Equals(true))
+            if (textBoxCommandline.Focused)
             {
                 ((ListViewMenuItem)listViewMenucontents.SelectedItems[0].Tag).FileName = textBoxCommandline.Text;
             }
@@ -456,7 +455,7 @@ namespace Belnelia.SupplyChain.PIMS.PimsInput.WinFormWidgets
 
         private void textBoxMenutext_TextChanged(object sender, System.EventArgs e)
         {
-            if (textBoxMenutext.Focused.Equals(true))
+            if (textBoxMenutext.Focused)
             {
                 ListViewItem TempLoadedTool = listViewMenucontents.SelectedItems[0];
                 ListViewMenuItem TempToolData = (ListViewMenuItem)TempLoadedTool.Tag;
@@ -467,7 +466,7 @@ namespace Belnelia.SupplyChain.PIMS.PimsInput.WinFormWidgets
 
         private void textBoxArguments_TextChanged(object sender, System.EventArgs e)
         {
-            if (textBoxArguments.Focused.Equals(true))
+            if (textBoxArguments.Focused)
             {
                 ((ListViewMenuItem)listViewMenucontents.SelectedItems[0].Tag).ArgumentsName = textBoxArguments.Text;
             }
@@ -475,7 +474,7 @@ namespace Belnelia.SupplyChain.PIMS.PimsInput.WinFormWidgets
 
         private void textBoxInitialdirectory_TextChanged(object sender, System.EventArgs e)
         {
-            if (textBoxInitialdirectory.Focused.Equals(true))
+            if (textBoxInitialdirectory.Focused)
             {
                 ((ListViewMenuItem)listViewMenucontents.SelectedItems[0].Tag).InitialDirName = textBoxInitialdirectory.Text;
             }
@@ -483,7 +482,7 @@ namespace Belnelia.SupplyChain.PIMS.PimsInput.WinFormWidgets
 
         private void checkBoxAskarguments_CheckedChanged(object sender, System.EventArgs e)
         {
-            if (checkBoxAskarguments.Focused.Equals(true))
+            if (checkBoxAskarguments.Focused)
             {
                 ((ListViewMenuItem)listViewMenucontents.SelectedItems[0].Tag).AskForArgumentsCheck = checkBoxAskarguments.Checked;
             }
@@ -491,7 +490,7 @@ namespace Belnelia.SupplyChain.PIMS.PimsInput.WinFormWidgets
 
         private void checkBoxRunminimized_CheckedChanged(object sender, System.EventArgs e)
         {
-            if (checkBoxRunminimized.Focused.Equals(true))
+            if (checkBoxRunminimized.Focused)
             {
                 ((ListViewMenuItem)listViewMenucontents.SelectedItems[0].Tag).RunMinimizedCheck = checkBoxRunminimized.Checked;
             }
@@ -499,7 +498,7 @@ namespace Belnelia.SupplyChain.PIMS.PimsInput.WinFormWidgets
 
         private void checkBoxRunstartup_CheckedChanged(object sender, System.EventArgs e)
         {
-            if (checkBoxRunstartup.Focused.Equals(true))
+            if (checkBoxRunstartup.Focused)
             {
                 ((ListViewMenuItem)listViewMenucontents.SelectedItems[0].Tag).RunAtStartupCheck = checkBoxRunstartup.Checked;
             }
@@ -507,7 +506,7 @@ namespace Belnelia.SupplyChain.PIMS.PimsInput.WinFormWidgets
 
         private void checkBoxRunshutdown_CheckedChanged(object sender, System.EventArgs e)
         {
-            if (checkBoxRunshutdown.Focused.Equals(true))
+            if (checkBoxRunshutdown.Focused)
             {
                 ((ListViewMenuItem)listViewMenucontents.SelectedItems[0].Tag).RunAtShutdownCheck = checkBoxRunshutdown.Checked;
             }

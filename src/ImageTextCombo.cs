@@ -52,7 +52,7 @@ namespace Belnelia.SupplyChain.PIMS.PimsInput.WinFormWidgets
 				f=eArgs.Font;
 			return f;
 		}
-		private void setAtrributes(ImageTextItem item, DrawItemEventArgs eArgs, ref Font f, ref Color color)
+		private void setAttributes(ImageTextItem item, DrawItemEventArgs eArgs, ref Font f, ref Color color)
 		{
 			color=getItemColor(item, eArgs);		
 			f=getFontWeight(item, eArgs);
@@ -61,7 +61,6 @@ namespace Belnelia.SupplyChain.PIMS.PimsInput.WinFormWidgets
 		{
 			eArgs.DrawBackground();
 			eArgs.DrawFocusRectangle();
-			SizeF s=ImageList.ImageSize;
 			int x=eArgs.Bounds.Left;
 			int y=eArgs.Bounds.Top;
 			// The text starts one image width to the right whether or not the item has an image,
@@ -74,7 +73,7 @@ namespace Belnelia.SupplyChain.PIMS.PimsInput.WinFormWidgets
 			try
 			{
 				item = (ImageTextItem)Items[eArgs.Index];
-				setAtrributes(item, eArgs, ref f, ref color);
+				setAttributes(item, eArgs, ref f, ref color);
 				// ImagePos and ImageIndex are the same value; -1 means the item has no image.
 				if (item.ImagePos!=-1)
 					ImageList.Draw(eArgs.Graphics,x,y,item.ImageIndex);
